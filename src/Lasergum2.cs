@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Lasergum2 : MonoBehaviour
+{
+    /// <summary>
+    /// Shows the second laser once puzzle two is solved.
+    /// </summary>
+    public Puzzle2Solved _puzz2;
+    public GameObject _laser2;
+    public AudioSource Solaser2;
+    void Start()
+    {
+        _laser2.SetActive(false);
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        // Paused and replayed every frame, so the sound restarts each frame once solved.
+        Solaser2.Pause();
+        if(_puzz2.pzl12==true)
+        {
+            _laser2.SetActive(true);
+            Solaser2.Play();
+        }
+        
+    }
+}
