@@ -57,7 +57,12 @@ namespace UnityEngine
             transform.position = transform.position + motion;
             var floors = solids.Where(c => motion.y < 0 && !before.Contains(c) && Physics.Overlap(this, c) && c.max.y <= bottom + Physics.Epsilon).ToList();
             isGrounded = floors.Count > 0;
-            if (isGrounded) transform.position = transform.position + new Vector3(0, floors.Max(c => c.max.y) - min.y, 0);
+            if (isGrounded)
+            {
+                var p = transform.position;
+                p.y = floors.Max(c => c.max.y) - center.y + size.y / 2;
+                transform.position = p;
+            }
             foreach (var c in solids.Where(c => Physics.Overlap(this, c, -Physics.Epsilon)))
                 Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c });
         }
