@@ -35,7 +35,7 @@ public abstract class World
         Wire(new GameObject(name ?? typeof(T).Name) { tag = tag }.AddComponent<T>());
 
     /// <summary>A box (size 0.1 unless given) at the position.</summary>
-    protected static GameObject Box(string name, string tag, Vector3 position, float size = 0.1f)
+    protected static GameObject Box(string name, string tag, Vector3 position = default, float size = 0.1f)
     {
         var box = new GameObject(name) { tag = tag };
         box.AddComponent<Collider>().size = new Vector3(size, size, size);
@@ -58,6 +58,16 @@ public abstract class World
         Input.PressMouseButton(0);
         Engine.Frame();
         target.transform.position = home;
+    }
+
+    /// <summary>Clicks and waits out the half-second turn, as many times as given.</summary>
+    protected static void Turn(GameObject piece, int times = 1)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Click(piece);
+            Frames(35);
+        }
     }
 
     protected static void Type(string text, KeyCode key, TMPro.TMP_InputField field)
