@@ -231,8 +231,7 @@ public class CrosshairInteraction2 : MonoBehaviour
                     yield return null;
         
                 }
-            // The end pose is not snapped, so the lever stops just short of 60 degrees and can
-            // drift over many clicks.
+            hit.transform.rotation = endRotationgoup;
             palanca.Stop();
             rotating = false;
             npalancas[i].isUp = true;
@@ -246,6 +245,7 @@ public class CrosshairInteraction2 : MonoBehaviour
                     yield return null;
         
                 }
+            hit.transform.rotation = endRotationgodown;
             palanca.Stop();
             rotating = false;
                 npalancas[i].isUp = false;
