@@ -8,13 +8,6 @@ public class Level1Tests : World
 
     static CrosshairInteraction1 Crosshair() => Wire(Player().gameObject.AddComponent<CrosshairInteraction1>());
 
-    static GameObject Piece(string tag, float x, float y, float z)
-    {
-        var piece = Box(tag, tag);
-        piece.transform.rotation = Quaternion.Euler(x, y, z);
-        return piece;
-    }
-
     [Fact]
     public void IntrosFadeInAfterASecondHoldThenHide()
     {

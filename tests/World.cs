@@ -43,6 +43,14 @@ public abstract class World
         return box;
     }
 
+    /// <summary>A clickable box tagged and named alike, posed by the Euler angles given.</summary>
+    protected static GameObject Piece(string tag, float x, float y, float z)
+    {
+        var piece = Box(tag, tag);
+        piece.transform.rotation = Quaternion.Euler(x, y, z);
+        return piece;
+    }
+
     /// <summary>Puts the object on the camera's forward line, 0.25 ahead of its near face.</summary>
     protected static void InReach(GameObject target)
     {
