@@ -4,10 +4,6 @@ using Xunit;
 
 public class Level1Tests : World
 {
-    static readonly Vector3 Aside = new Vector3(5, 0.5f, 0);
-
-    static CrosshairInteraction1 Crosshair() => Wire(Player().gameObject.AddComponent<CrosshairInteraction1>());
-
     [Fact]
     public void IntrosFadeInAfterASecondHoldThenHide()
     {
@@ -18,7 +14,7 @@ public class Level1Tests : World
     [Fact]
     public void ClickedPiecesTurnOverHalfASecondWithTheirSoundOneAtATime()
     {
-        var crosshair = Crosshair();
+        var crosshair = OnPlayer<CrosshairInteraction1>();
         GameObject path = Piece("Puzzle1", 0, 0, 0), totem = Piece("Puzzle2", 0, 0, 0), shape = Piece("Puzzle3", 0, 0, 0);
         Engine.Frame();
         Click(path);
@@ -43,7 +39,7 @@ public class Level1Tests : World
     [Fact]
     public void PathPuzzleSolvesWhenItsPiecesAreTurnedRightAndTheLaserShows()
     {
-        Crosshair();
+        OnPlayer<CrosshairInteraction1>();
         var solved = Make<Puzzle1Solved>();
         var laser = Make<Lasergum1>();
         laser._puzz1 = solved;
@@ -71,7 +67,7 @@ public class Level1Tests : World
     [Fact]
     public void TotemPuzzleSolvesWhenAllThreeFaceSixtyDegreesAndTheLaserShows()
     {
-        Crosshair();
+        OnPlayer<CrosshairInteraction1>();
         var solved = Make<Puzzle2Solved>();
         var laser = Make<Lasergum2>();
         laser._puzz2 = solved;
@@ -90,7 +86,7 @@ public class Level1Tests : World
     [Fact]
     public void ShapePuzzleSolvesWithBothShapesInTheirWindowsAndTheLaserShows()
     {
-        Crosshair();
+        OnPlayer<CrosshairInteraction1>();
         var solved = Make<Puzzle3Solved>();
         var laser = Make<Lasergum3>();
         laser._puzz3 = solved;
@@ -126,14 +122,12 @@ public class Level1Tests : World
     [Fact]
     public void LeverAppearsWithAllThreeSolvedAndOpensTheDoorToLevel2()
     {
-        var crosshair = Crosshair();
+        var crosshair = OnPlayer<CrosshairInteraction1>();
         var player = crosshair.gameObject;
         var lever = Make<Palanca1>();
         var door = Make<Door_final1>();
-        var portal = Make<Ascension1>();
+        var portal = Trigger<Ascension1>(Aside);
         (lever.script4, door.script, portal.script) = (crosshair, lever, door);
-        portal.gameObject.AddComponent<Collider>().isTrigger = true;
-        portal.transform.position = Aside;
         var handle = Box("palanca", "pal11");
         Engine.Frame();
         Click(handle);
@@ -161,9 +155,8 @@ public class Level1Tests : World
     public void InfoPanelShowsWhenThePlayerWalksIntoItsTrigger()
     {
         var player = Player().gameObject;
-        var info = Make<Level1Info>();
-        info.gameObject.AddComponent<Collider>().isTrigger = true;
-        info.transform.position = Box("stranger", "Untagged", Aside).transform.position = Aside;
+        var info = Trigger<Level1Info>(Aside);
+        Box("stranger", "Untagged", Aside);
         Frames(2);
         Assert.True(info.canvas2.enabled);
         WalkTo(player, Aside);

@@ -4,14 +4,12 @@ using Xunit;
 
 public class Level2Tests : World
 {
-    static readonly Vector3 Aside = new Vector3(5, 0.5f, 0), Back = new Vector3(-5, 0.5f, 0);
-
-    static CrosshairInteraction2 Crosshair() => Wire(Player().gameObject.AddComponent<CrosshairInteraction2>());
+    static readonly Vector3 Back = new Vector3(-5, 0.5f, 0);
 
     [Fact]
     public void LightButtonsShowTheirLightAndTheInfoPanelFadesIn()
     {
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction2>();
         Click(Box("red", "Shape1"));
         Assert.Equal(new[] { "Show" }, c.RedLightAnimator.triggered);
         Assert.Equal(new[] { "Show" }, c.RedGlowAnimator.triggered);
@@ -32,7 +30,7 @@ public class Level2Tests : World
     [Fact]
     public void ShapeBasesSetTheirPuzzlesAndTheFirstShowsTheHint()
     {
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction2>();
         var hint = Make<Level2PuzzleHint>();
         hint.script = c;
         Click(Box("base_2_shape_2", "ShapeOK"));
@@ -62,7 +60,7 @@ public class Level2Tests : World
         var levers = new GameObject[8];
         for (int i = 0; i < 8; i++)
             typeof(Puzzle1Lvl2Solved).GetField("pal" + i).SetValue(solved, levers[i] = Piece("palanca_pzl1", 0, i is 1 or 2 or 4 ? 10 : 190, 0));
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction2>();
         Engine.Frame();
         Click(levers[0]);
         Frames(10);
@@ -87,7 +85,7 @@ public class Level2Tests : World
     [InlineData("GRAVITY")]
     public void AnswerPromptLocksThePlayerUntilTheWordThenThePlatformShakes(string answer)
     {
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction2>();
         var move = c.GetComponent<NewPlayerMovement>();
         var prompt = Make<InputField>();
         (prompt.script, prompt.capsule) = (c, c.gameObject);
@@ -121,13 +119,11 @@ public class Level2Tests : World
     [Fact]
     public void LeverThreeWorksFromInsideItsTriggerAndOpensTheDoorToLevel3()
     {
-        var c = Crosshair();
-        var lever = Make<Level2_puzzle3_palanca>();
+        var c = OnPlayer<CrosshairInteraction2>();
+        var lever = Trigger<Level2_puzzle3_palanca>(Aside);
         var door = Make<Door_Final2>();
-        var portal = Make<Ascension2>();
+        var portal = Trigger<Ascension2>(Back);
         (lever.crosshairPalanca, door.script3, portal.script) = (c, lever, door);
-        lever.gameObject.AddComponent<Collider>().isTrigger = portal.gameObject.AddComponent<Collider>().isTrigger = true;
-        (lever.transform.position, portal.transform.position) = (Aside, Back);
         var handle = Box("palanca3", "palanca_pzl3");
         Engine.Frame();
         Assert.Empty(lever._animatorIn.played);

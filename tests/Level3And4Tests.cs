@@ -6,22 +6,10 @@ using Xunit;
 
 public class Level3And4Tests : World
 {
-    static readonly Vector3 Aside = new Vector3(5, 0.5f, 0);
-
-    static CrosshairInteraction3 Crosshair() => Wire(Player().gameObject.AddComponent<CrosshairInteraction3>());
-
-    static T Trigger<T>() where T : Component
-    {
-        var component = Make<T>();
-        component.gameObject.AddComponent<Collider>().isTrigger = true;
-        component.transform.position = Aside;
-        return component;
-    }
-
     [Fact]
     public void ButtonsFixTheirTubesAndStopTheirSmokeThenTheCodeShows()
     {
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction3>();
         var smokes = new[] { c.smoke0, c.smoke1, c.smoke2, c.smoke3, c.smoke4, c.smoke5, c.smoke6, c.smoke7 };
         foreach (var (n, tube, sound, a, b) in new[] { (1, c.Tube1, c._tube1, 1, 7), (2, c.Tube2, c._tube2, 2, 5), (3, c.Tube3, c._tube3, 0, 6) })
         {
@@ -42,7 +30,7 @@ public class Level3And4Tests : World
     [Fact]
     public void ARockThrownOntoTheFourthButtonFixesTubeFour()
     {
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction3>();
         c.Tube4.SetActive(false);
         var button = Make<TriggerRockButton>();
         button.tubeScript = c;
@@ -67,13 +55,13 @@ public class Level3And4Tests : World
     [Fact]
     public void CodePromptOpensOnAClickClosesOnEscapeAndTheCodeOpensTheDoorToLevel4()
     {
-        var c = Crosshair();
+        var c = OnPlayer<CrosshairInteraction3>();
         var move = c.GetComponent<NewPlayerMovement>();
         var prompt = Make<InputFieldLvl3>();
         (prompt.script, prompt.capsule) = (c, c.gameObject);
         prompt.canvas.SetActive(false);
         var door = Make<Door_final3>();
-        var portal = Trigger<Ascension3>();
+        var portal = Trigger<Ascension3>(Aside);
         (door.script, portal.script) = (prompt, door);
         var code = Box("code", "Code");
         WalkTo(c.gameObject, Aside);
@@ -107,7 +95,7 @@ public class Level3And4Tests : World
     public void InfoShowsOnceEachTimeThePlayerWalksIn()
     {
         var player = Player().gameObject;
-        var info = Trigger<Level4Info>();
+        var info = Trigger<Level4Info>(Aside);
         Box("stranger", "Untagged", Aside);
         Frames(2);
         Assert.Empty(info.puzzleGo.played);
@@ -152,7 +140,7 @@ public class Level3And4Tests : World
     [Fact]
     public void LightsPressedInOrderDropTheWallAndAWrongPressBlanksThem()
     {
-        var c = Wire(Player().gameObject.AddComponent<CrosshairInteraction4>());
+        var c = OnPlayer<CrosshairInteraction4>();
         var lights = new[] { c.light1, c.light2, c.light3, c.light4, c.light5, c.light6, c.light7, c.light8, c.light9 };
         var buttons = Enumerable.Range(1, 9).Select(n => Box("lgame0" + n, "Untagged")).ToArray();
         foreach (var n in new[] { 1, 5, 8 }) Click(buttons[n - 1]);
@@ -179,7 +167,7 @@ public class Level3And4Tests : World
     public void PortalFourLoadsTheQuestion()
     {
         var player = Player().gameObject;
-        var portal = Trigger<Ascension4>();
+        var portal = Trigger<Ascension4>(Aside);
         Frames(2);
         Assert.Empty(portal._animator.played);
         WalkTo(player, Aside);

@@ -8,6 +8,8 @@ using Xunit;
 /// <summary>Each test starts from an empty world and builds the objects that its scene would hold.</summary>
 public abstract class World
 {
+    protected static readonly Vector3 Aside = new Vector3(5, 0.5f, 0);
+
     protected World() => Engine.Reset();
 
     protected static void Frames(int count)
@@ -119,6 +121,18 @@ public abstract class World
         Wire(body.AddComponent<PickUpBox>()).Holder = holder.transform;
         Wire(body.AddComponent<ThrowRock>()).Holder = holder;
         return move;
+    }
+
+    /// <summary>The component added to the player, its other fields filled.</summary>
+    protected static T OnPlayer<T>() where T : Component => Wire(Player().gameObject.AddComponent<T>());
+
+    /// <summary>The component on a trigger box at the position.</summary>
+    protected static T Trigger<T>(Vector3 position) where T : Component
+    {
+        var component = Make<T>();
+        component.gameObject.AddComponent<Collider>().isTrigger = true;
+        component.transform.position = position;
+        return component;
     }
 
     /// <summary>Panels, hidden as the scene holds them, that fade in after 1 s, hold, then their canvas hides.</summary>
