@@ -117,7 +117,7 @@ namespace UnityEngine
             double d = radians * 180 / Math.PI + 360;
             if (d >= 360) d -= 360;
             var f = (float)d;
-            return f >= 360 ? 0 : f;
+            return f >= 360 || f < 1e-4f ? 0 : f;
         }
     }
 

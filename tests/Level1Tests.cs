@@ -49,11 +49,13 @@ public class Level1Tests : World
         solved.piece_9.transform.Rotate(0, -90, 0);
         solved.piece_10.transform.rotation = Quaternion.Euler(0, 0, 90);
         solved.piece_12.transform.rotation = Quaternion.Euler(90, 0, 0);
+        solved.piece_14 = Piece("Puzzle1", 0, 90, 180);
         Engine.Frame();
         Assert.False(solved.pzl11);
         Turn(solved.piece_8);
         Assert.False(solved.pzl11);
         Assert.False(laser._laser1.activeSelf);
+        Turn(solved.piece_14, 5);
         Turn(solved.piece_9);
         Assert.True(solved.pzl11);
         Assert.True(laser._laser1.activeSelf);
