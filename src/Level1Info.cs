@@ -27,12 +27,15 @@ public class Level1Info : MonoBehaviour
     }
     void OnTriggerEnter(Collider collision)
     {
-        // Only the Player tag counts; entering again starts another overlapping sequence.
+        // Only the Player tag counts; entering again shows the panel anew, ending a sequence still
+        // running so its hide cannot cut the new one short.
         if(collision.gameObject.tag == "Player")
         {
             // Hides the second panel first so the two never show at once.
             canvas2.enabled=false;
             myUIGroup2.alpha=0;
+            myCanvas1.enabled=true;
+            StopAllCoroutines();
         StartCoroutine(MakeSequence());
 
         }

@@ -17,8 +17,7 @@ public class Level1Intro : MonoBehaviour
 
     private void Awake()
     {
-        // This is set once on wake and never cleared here, so Update starts the sequence on every
-        // frame after that.
+        // Set once on wake; the first Update starts the sequence and clears it, so it runs once.
         loaded = true;
     }
     // Update is called once per frame
@@ -27,6 +26,7 @@ public class Level1Intro : MonoBehaviour
         if (loaded == true)
         {
             StartCoroutine(MakeSequence());
+            loaded = false;
         }
     }
     IEnumerator MakeSequence()

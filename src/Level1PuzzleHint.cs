@@ -18,6 +18,7 @@ public class Level1PuzzleHint : MonoBehaviour
     public Canvas canvas2;
     public Canvas canvas3;
     public CanvasGroup myUIGroup3;
+    private bool hintStarted;
     // Start is called before the first frame update
     void Start()
     {
@@ -27,7 +28,11 @@ public class Level1PuzzleHint : MonoBehaviour
     void Update()
     {
         // Each branch needs exactly one solved flag. With no puzzle, two puzzles or all three
-        // solved, nothing here runs and the hint is not started.
+        // solved, nothing here runs and the hint is not started. It is started once.
+        if (hintStarted == true)
+        {
+            return;
+        }
         if (script1.pzl11 == true && script2.pzl12 ==false && script3.pzl13 == false)
         {
             // The previous panel is hidden and myUIGroup3 is zeroed before the hint fades in, so
@@ -35,6 +40,7 @@ public class Level1PuzzleHint : MonoBehaviour
             canvas2.enabled = false;
             myUIGroup3.alpha = 0;
             StartCoroutine(MakeSequence());
+            hintStarted = true;
         }
 
         if (script1.pzl11 == false && script2.pzl12 == true && script3.pzl13 == false)
@@ -42,6 +48,7 @@ public class Level1PuzzleHint : MonoBehaviour
             canvas2.enabled = false;
             myUIGroup3.alpha = 0;
             StartCoroutine(MakeSequence());
+            hintStarted = true;
         }
 
         if (script1.pzl11 == false && script2.pzl12 == false && script3.pzl13 == true)
@@ -49,6 +56,7 @@ public class Level1PuzzleHint : MonoBehaviour
             canvas2.enabled = false;
             myUIGroup3.alpha = 0;
             StartCoroutine(MakeSequence());
+            hintStarted = true;
         }
     }
     IEnumerator MakeSequence()

@@ -22,12 +22,13 @@ public class Level2Info : MonoBehaviour
 
     void OnClick()
     {
-        // The button flag is read every frame. While it stays true, canvas2 stays disabled and the
-        // sequence is started again on each frame.
-        if(script.button == true)
+        // The button flag stays true once set, so the sequence is started on the first frame that
+        // sees it, and loaded keeps it from starting again.
+        if(script.button == true && loaded == false)
         {
             canvas2.enabled = false;
             StartCoroutine(MakeSequence());
+            loaded = true;
         }
     }
     IEnumerator MakeSequence()

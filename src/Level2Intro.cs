@@ -21,6 +21,7 @@ public class Level2Intro : MonoBehaviour
         if (loaded == true)
         {
             StartCoroutine(MakeSequence());
+            loaded = false;
         }
     }
     IEnumerator MakeSequence()

@@ -25,7 +25,8 @@ public class Level2PuzzleHint : MonoBehaviour
     {
         // The hint is keyed to the first shape on the first base being placed, as reported by
         // CrosshairInteraction2.
-        if(script.base_1_shape_1 == true)
+        // It stays true once set; loaded keeps the hint from starting again on later frames.
+        if(script.base_1_shape_1 == true && loaded == false)
         {
             canvas2.enabled = false;
 
@@ -37,6 +38,7 @@ public class Level2PuzzleHint : MonoBehaviour
             }
 
             StartCoroutine(MakeSequence());
+            loaded = true;
         }
     }
     IEnumerator MakeSequence()

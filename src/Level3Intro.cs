@@ -17,8 +17,7 @@ public class Level3Intro : MonoBehaviour
 
     private void Awake()
     {
-        // The flag stays true, so Update restarts the sequence on every frame from the first frame
-        // on.
+        // The first Update starts the sequence and clears the flag, so the intro shows once.
         loaded = true;
     }
     // Update is called once per frame
@@ -27,6 +26,7 @@ public class Level3Intro : MonoBehaviour
         if (loaded == true)
         {
             StartCoroutine(MakeSequence());
+            loaded = false;
         }
     }
     IEnumerator MakeSequence()

@@ -31,6 +31,10 @@ public class Level4Info : MonoBehaviour
             if(hasplayed == false)
             {
                 canvas2.enabled = false;
+                // A new entry shows the panel again and ends a sequence still running, so the old
+                // hide cannot cut the new one short.
+                myCanvas1.enabled = true;
+                StopAllCoroutines();
                 StartCoroutine(MakeSequence());
                 puzzleGo.Play("puzzle_appear");
                 wall.Play();

@@ -17,7 +17,7 @@ public class Level4Intro : MonoBehaviour
 
     private void Awake()
     {
-        // The flag is never cleared here, so the sequence is started again on every frame.
+        // Update clears the flag once it starts the sequence, so the sequence runs once.
         loaded = true;
     }
     // Update is called once per frame
@@ -26,6 +26,7 @@ public class Level4Intro : MonoBehaviour
         if (loaded == true)
         {
             StartCoroutine(MakeSequence());
+            loaded = false;
         }
     }
     IEnumerator MakeSequence()

@@ -18,10 +18,12 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
+        /// <summary>The playback position in seconds: Play and Stop rewind it, each frame of play moves it on.</summary>
+        public float time { get; internal set; }
 
-        public void Play() => isPlaying = true;
+        public void Play() => (isPlaying, time) = (true, 0);
         public void Pause() => isPlaying = false;
-        public void Stop() => isPlaying = false;
+        public void Stop() => (isPlaying, time) = (false, 0);
     }
 
     public class ParticleSystem : Component

@@ -124,6 +124,14 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
+        public static float Abs(float f) => Math.Abs(f);
+
+        /// <summary>The shortest turn from current to target, in (-180, 180].</summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            float delta = (target - current) % 360;
+            return delta > 180 ? delta - 360 : delta <= -180 ? delta + 360 : delta;
+        }
     }
 
     public struct Color

@@ -104,6 +104,8 @@ namespace UnityEngine
             c.Step();
             return c;
         }
+
+        public void StopAllCoroutines() => Engine.coroutines.Where(c => c.owner == this).ToList().ForEach(c => c.done = true);
     }
 
     public sealed class Coroutine

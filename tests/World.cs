@@ -135,13 +135,15 @@ public abstract class World
         return component;
     }
 
-    /// <summary>Panels, hidden as the scene holds them, that fade in after 1 s, hold, then their canvas hides.</summary>
+    /// <summary>Panels, hidden as the scene holds them, that fade in after 1 s over about 1 s, hold, then their canvas hides.</summary>
     protected static void AssertFades(float hold, params (CanvasGroup group, Canvas canvas)[] panels)
     {
         foreach (var p in panels) p.group.alpha = 0;
         Seconds(0.9f);
         Assert.All(panels, p => Assert.Equal(0, p.group.alpha));
-        Seconds(1.3f);
+        Seconds(0.6f);
+        Assert.All(panels, p => Assert.InRange(p.group.alpha, 0.3f, 0.7f));
+        Seconds(0.7f);
         Assert.All(panels, p => Assert.Equal(1, p.group.alpha));
         Seconds(hold - 0.4f);
         Assert.All(panels, p => Assert.True(p.canvas.enabled));
