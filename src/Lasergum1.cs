@@ -18,14 +18,13 @@ public class Lasergum1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Pausing then playing every frame restarts the sound each frame while solved.
-        laser1.Pause();
-
+        // The sound starts once the puzzle is solved and plays on; it pauses while it is not.
         if(_puzz1.pzl11==true)
         {
             _laser1.SetActive(true); 
-            laser1.Play();
+            if(laser1.isPlaying==false) laser1.Play();
         }
+        else laser1.Pause();
         
     }
 

@@ -18,13 +18,13 @@ public class Lasergum2 : MonoBehaviour
     void Update()
     {
 
-        // Paused and replayed every frame, so the sound restarts each frame once solved.
-        Solaser2.Pause();
+        // Started once when solved and left to play on; paused while not solved.
         if(_puzz2.pzl12==true)
         {
             _laser2.SetActive(true);
-            Solaser2.Play();
+            if(Solaser2.isPlaying==false) Solaser2.Play();
         }
+        else Solaser2.Pause();
         
     }
 }

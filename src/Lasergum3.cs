@@ -17,14 +17,14 @@ public class Lasergum3 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Paused and replayed every frame, so the sound restarts each frame once solved.
-        laser3.Pause();
+        // Started once when solved and left to play on; paused while not solved.
         if(_puzz3.pzl13==true)
         {   
             
             _laser3.SetActive(true);
-            laser3.Play();
+            if(laser3.isPlaying==false) laser3.Play();
         }
+        else laser3.Pause();
         
     }
 }

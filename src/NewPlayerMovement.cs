@@ -155,23 +155,24 @@ public class NewPlayerMovement : MonoBehaviour
     }
     void Sound()
     {
-        // Both step sources are paused on every frame before one is chosen, so standing still
-        // leaves both silent.
-        steps.Pause();
-        stepsWater.Pause();
-        
+        // Standing still pauses both step sources; a moving frame keeps the chosen one playing
+        // on and pauses the other.
+        if (moving == false)
+        {
+            steps.Pause();
+            stepsWater.Pause();
+        }
 
         if (movingA == true && moving == true)
         {
-            // Play is called on every moving frame, right after the pause.
-            stepsWater.Play();
+            if (stepsWater.isPlaying == false) stepsWater.Play();
             steps.Pause();
             Debug.Log("aigua");
         }
 
         else if (movingT == true && moving == true)
         {
-            steps.Play();
+            if (steps.isPlaying == false) steps.Play();
             stepsWater.Pause();
             Debug.Log("terra");
         }

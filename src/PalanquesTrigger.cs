@@ -29,12 +29,13 @@ public class PalanquesTrigger : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While palanca12 is true, this plays "up0" and the sound, then returns. _isAlreadyFading
-        // is never set here, so it stays false.
+        // Once palanca12 is true, this plays "up0" and the sound, then sets _isAlreadyFading so
+        // they are not restarted on the frames after.
         if(script.palanca12 == true  && !_isAlreadyFading)
         {
             _animator.Play("up0");
             palanques.Play();
+            _isAlreadyFading = true;
             return;
         }
 

@@ -49,9 +49,9 @@ public class Puzzle1Lvl2Solved : MonoBehaviour
             p0 = false;
         }
 
-        // This is an exact float match. Only a rotation that comes out exactly at 310 counts, and
-        // a value like 309.99 fails.
-        if (pal1.transform.localEulerAngles.y == 310)
+        // The levers set the other way are read in the window around 310, strictly between 300
+        // and 320, so a reading like 309.99 counts too.
+        if (pal1.transform.localEulerAngles.y > 300 && pal1.transform.localEulerAngles.y < 320)
         {
             p1 = true;
         }
@@ -60,7 +60,7 @@ public class Puzzle1Lvl2Solved : MonoBehaviour
             p1 = false;
         }
 
-        if (pal2.transform.localEulerAngles.y == 310)
+        if (pal2.transform.localEulerAngles.y > 300 && pal2.transform.localEulerAngles.y < 320)
         {
             p2 = true;
         }
@@ -78,7 +78,7 @@ public class Puzzle1Lvl2Solved : MonoBehaviour
             p3 = false;
         }
 
-        if (pal4.transform.localEulerAngles.y == 310)
+        if (pal4.transform.localEulerAngles.y > 300 && pal4.transform.localEulerAngles.y < 320)
         {
             p4 = true;
         }
@@ -116,8 +116,8 @@ public class Puzzle1Lvl2Solved : MonoBehaviour
 
         
         // All eight levers must match in the same frame. pzl1lvl2 is never set back to false here,
-        // and the platform animation and sound restart on every frame while this holds.
-        if (p0 == true && p1 == true && p2 == true && p3 == true && p4 == true && p5 == true && p6 == true && p7 == true)
+        // so the platform animation and sound start once, on the frame it is first solved.
+        if (pzl1lvl2 == false && p0 == true && p1 == true && p2 == true && p3 == true && p4 == true && p5 == true && p6 == true && p7 == true)
         {
             pzl1lvl2 = true;
             animator.Play("platform1");

@@ -30,10 +30,17 @@ public class Puzzle1Solved : MonoBehaviour
         checkpuzzle1lvl1();
     }
 
+    private static bool IsAt(float reading, float angle)
+    {
+        return Mathf.Abs(Mathf.DeltaAngle(reading, angle)) < 0.5f;
+    }
+
     private void checkpuzzle1lvl1()
     {
-        // This piece counts as correct at either 0 or 180, because both orientations are accepted.
-        if (piece_5.transform.localEulerAngles.y == 0  || piece_5.transform.localEulerAngles.y == 180)
+        // Each reading counts within half a degree of its angle, either side, so one that settles
+        // just off it (89.9999, or 359.9999 for 0) still counts. This piece counts as correct at
+        // either 0 or 180, because both orientations are accepted.
+        if (IsAt(piece_5.transform.localEulerAngles.y, 0)  || IsAt(piece_5.transform.localEulerAngles.y, 180))
         {
             cpiece_5 = true;
         }
@@ -42,7 +49,7 @@ public class Puzzle1Solved : MonoBehaviour
             cpiece_5 = false;
         }
 
-        if (piece_8.transform.localEulerAngles.y == 90)
+        if (IsAt(piece_8.transform.localEulerAngles.y, 90))
         {
             cpiece_8 = true;
         }
@@ -52,7 +59,7 @@ public class Puzzle1Solved : MonoBehaviour
         }
 
         // Two nearby values are accepted because the x reading can settle just off 270.
-        if (piece_9.transform.localEulerAngles.x == 270.0198f || piece_9.transform.localEulerAngles.x == 270)
+        if (IsAt(piece_9.transform.localEulerAngles.x, 270.0198f) || IsAt(piece_9.transform.localEulerAngles.x, 270))
         {
             cpiece_9 = true;
         }
@@ -61,7 +68,7 @@ public class Puzzle1Solved : MonoBehaviour
             cpiece_9 = false;
         }
 
-        if (piece_10.transform.localEulerAngles.z == 90)
+        if (IsAt(piece_10.transform.localEulerAngles.z, 90))
         {
             cpiece_10 = true;
         }
@@ -70,7 +77,7 @@ public class Puzzle1Solved : MonoBehaviour
             cpiece_10 = false;
         }
 
-        if (piece_11.transform.localEulerAngles.z == 0)
+        if (IsAt(piece_11.transform.localEulerAngles.z, 0))
         {
             cpiece_11 = true;
         }
@@ -80,7 +87,7 @@ public class Puzzle1Solved : MonoBehaviour
         }
 
         // The same applies here: both exactly 90 and a reading just below it are accepted.
-        if (piece_12.transform.localEulerAngles.x == 90 || piece_12.transform.localEulerAngles.x == 89.98022f)
+        if (IsAt(piece_12.transform.localEulerAngles.x, 90) || IsAt(piece_12.transform.localEulerAngles.x, 89.98022f))
         {
             cpiece_12 = true;
         }
@@ -89,7 +96,7 @@ public class Puzzle1Solved : MonoBehaviour
             cpiece_12 = false;
         }
 
-        if (piece_14.transform.localEulerAngles.y == 0)
+        if (IsAt(piece_14.transform.localEulerAngles.y, 0))
         {
             cpiece_14 = true;
         }

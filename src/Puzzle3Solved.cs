@@ -23,9 +23,9 @@ public class Puzzle3Solved : MonoBehaviour
 
     private void checkpuzzle3lvl1()
     {
-        // && binds tighter than ||, so there are two windows: 170 to 190 or 350 to 360. Both are
-        // open intervals, so exactly 0 is not accepted.
-        if (shapeExt.transform.eulerAngles.z > 170 && shapeExt.transform.eulerAngles.z < 190 || shapeExt.transform.eulerAngles.z > 350 && shapeExt.transform.eulerAngles.z < 360)
+        // && binds tighter than ||, so there are two windows 180 degrees apart: 170 to 190, or 350
+        // to 10 across 0, which a reading in [0, 360) meets above 350 or below 10.
+        if (shapeExt.transform.eulerAngles.z > 170 && shapeExt.transform.eulerAngles.z < 190 || shapeExt.transform.eulerAngles.z > 350 || shapeExt.transform.eulerAngles.z < 10)
         {
             shext = true;
             Debug.Log("Ext");

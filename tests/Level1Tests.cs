@@ -44,7 +44,7 @@ public class Level1Tests : World
         var laser = Make<Lasergum1>();
         laser._puzz1 = solved;
         solved.piece_5 = Piece("Puzzle1", 0, 0, 0);
-        solved.piece_8 = Piece("Puzzle1", 0, 0, 0);
+        solved.piece_8 = Piece("Puzzle1", 0, -0.0001f, 0);
         solved.piece_9 = Piece("Puzzle1", 270, 0, 0);
         solved.piece_9.transform.Rotate(0, -90, 0);
         solved.piece_10.transform.rotation = Quaternion.Euler(0, 0, 90);
@@ -59,7 +59,8 @@ public class Level1Tests : World
         Turn(solved.piece_9);
         Assert.True(solved.pzl11);
         Assert.True(laser._laser1.activeSelf);
-        Assert.True(laser.laser1.isPlaying);
+        Frames(3);
+        Assert.True(laser.laser1.isPlaying && laser.laser1.time > 0);
         Turn(solved.piece_5, 2);
         Assert.True(solved.pzl11);
         Turn(solved.piece_8);
@@ -80,7 +81,7 @@ public class Level1Tests : World
         Turn(totems[2]);
         Assert.True(solved.pzl12);
         Assert.True(laser._laser2.activeSelf);
-        Assert.True(laser.Solaser2.isPlaying);
+        Assert.True(laser.Solaser2.isPlaying && laser.Solaser2.time > 0);
         Turn(totems[1]);
         Assert.False(solved.pzl12);
     }
@@ -99,11 +100,14 @@ public class Level1Tests : World
         Turn(solved.shapeInt);
         Assert.True(solved.pzl13);
         Assert.True(laser._laser3.activeSelf);
-        Assert.True(laser.laser3.isPlaying);
+        Assert.True(laser.laser3.isPlaying && laser.laser3.time > 0);
         Turn(solved.shapeInt);
         Assert.False(solved.pzl13);
         Turn(solved.shapeInt, 3);
         Assert.Equal(305, solved.shapeInt.transform.eulerAngles.z);
+        Assert.True(solved.pzl13);
+        Turn(solved.shapeExt, 4);
+        Assert.Equal(0, solved.shapeExt.transform.eulerAngles.z);
         Assert.True(solved.pzl13);
     }
 

@@ -59,7 +59,7 @@ public class Level2Tests : World
         var solved = Make<Puzzle1Lvl2Solved>();
         var levers = new GameObject[8];
         for (int i = 0; i < 8; i++)
-            typeof(Puzzle1Lvl2Solved).GetField("pal" + i).SetValue(solved, levers[i] = Piece("palanca_pzl1", 0, i is 1 or 2 or 4 ? 10 : 190, 0));
+            typeof(Puzzle1Lvl2Solved).GetField("pal" + i).SetValue(solved, levers[i] = Piece("palanca_pzl1", 0, i is 1 or 4 ? 10 : i is 2 ? 9.99f : 190, 0));
         var c = OnPlayer<CrosshairInteraction2>();
         Engine.Frame();
         Click(levers[0]);
@@ -74,8 +74,8 @@ public class Level2Tests : World
         Assert.Equal(310, levers[1].transform.localEulerAngles.y);
         Assert.False(solved.pzl1lvl2);
         Turn(levers[7]);
-        Assert.True(solved.pzl1lvl2 && solved.soPlatform1.isPlaying);
-        Assert.Contains("platform1", solved.animator.played);
+        Assert.True(solved.pzl1lvl2 && solved.soPlatform1.isPlaying && solved.soPlatform1.time > 0);
+        Assert.Equal(new[] { "platform1" }, solved.animator.played);
         Turn(levers[0]);
         Assert.Equal(new Vector3(0, 190, 0), levers[0].transform.localEulerAngles);
     }
@@ -153,8 +153,8 @@ public class Level2Tests : World
         Frames(2);
         Assert.Empty(trigger._animator.played);
         trigger.script.palanca12 = true;
-        Engine.Frame();
+        Frames(3);
         Assert.Equal(new[] { "up0" }, trigger._animator.played);
-        Assert.True(trigger.palanques.isPlaying);
+        Assert.True(trigger.palanques.isPlaying && trigger.palanques.time > 0);
     }
 }

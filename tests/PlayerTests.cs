@@ -76,6 +76,8 @@ public class PlayerTests : World
             Frames(2);
             Assert.Equal(water, move.stepsWater.isPlaying);
             Assert.Equal(!water, move.steps.isPlaying);
+            Frames(2);
+            Assert.True((water ? move.stepsWater : move.steps).time > 0);
             Input.SetAxis("Vertical", 0);
             move.gameObject.SetActive(false);
             move.PlayerCamera.gameObject.tag = "Untagged";
