@@ -24,13 +24,6 @@ public class InputField : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Gets the input field on the Canvas   
-        InputField field = GetComponent<InputField>();
-        //Gets the CrossHair script
-        CrosshairInteraction2 Script = capsule.GetComponent<CrosshairInteraction2>();
-        //Get the Player Script
-        NewPlayerMovement move = capsule.GetComponent<NewPlayerMovement>();
-
         //At the beggining of the level it deactivates its input so you can come back and forth to read the UI
         gravityInput.DeactivateInputField();
 

@@ -24,13 +24,6 @@ public class InputFieldLvl3 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Gets the input field on the Canvas   
-        InputFieldLvl3 field = GetComponent<InputFieldLvl3>();
-        //Gets the CrossHair script
-        CrosshairInteraction3 Script = capsule.GetComponent<CrosshairInteraction3>();
-        //Get the Player Script
-        NewPlayerMovement move = capsule.GetComponent<NewPlayerMovement>();
-
         //At the beggining of the level it deactivates its input so you can come back and forth to read the UI
         answer.DeactivateInputField();
 
