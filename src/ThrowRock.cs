@@ -63,7 +63,7 @@ public class ThrowRock : MonoBehaviour
         rigidbodyComponent.useGravity = true;
         // AddForce in its default mode applies one frame of force, so throwForce 50 gives only a
         // short push.
-        rigidbodyComponent.GetComponent<Rigidbody>().AddForce(Holder.transform.forward * throwForce);
+        rigidbodyComponent.AddForce(Holder.transform.forward * throwForce);
         rigidbodyComponent.transform.parent = null;
         // Cleared so the next click tries a new pickup.
         pickedObj = null;
