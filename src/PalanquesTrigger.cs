@@ -16,7 +16,7 @@ public class PalanquesTrigger : MonoBehaviour
     public AudioSource palanques;
     public Animator _animator;
 
-    private bool _isAlreadyFading;
+    private bool hasplayed;
 
     public CrosshairInteraction2 script;
 
@@ -29,17 +29,17 @@ public class PalanquesTrigger : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Once palanca12 is true, this plays "up0" and the sound, then sets _isAlreadyFading so
-        // they are not restarted on the frames after.
-        if(script.palanca12 == true  && !_isAlreadyFading)
+        // Once palanca12 is true, this plays "up0" and the sound, then sets hasplayed so they
+        // are not restarted on the frames after.
+        if(script.palanca12 == true  && !hasplayed)
         {
             _animator.Play("up0");
             palanques.Play();
-            _isAlreadyFading = true;
+            hasplayed = true;
             return;
         }
 
-        if (script.palanca12 == true && !_isAlreadyFading)
+        if (script.palanca12 == true && !hasplayed)
         {
             _animator.Play("down0");
             palanques.Play();
