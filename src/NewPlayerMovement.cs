@@ -22,8 +22,8 @@ public class NewPlayerMovement : MonoBehaviour
     public AudioSource stepsWater;
     public AudioSource steps;
     private bool moving;
-    private bool movingT;
-    private bool movingA;
+    private bool movingOnGround;
+    private bool movingInWater;
     private Vector3 lastPosition;
 
     void Start()
@@ -55,14 +55,14 @@ public class NewPlayerMovement : MonoBehaviour
                 // in Level2.
                 if (Controller.transform.position.y <= 0.47)
                 {
-                    movingA = true;
-                    movingT = false;
+                    movingInWater = true;
+                    movingOnGround = false;
                 }
 
                 else
                 {
-                    movingT = true;
-                    movingA = false;
+                    movingOnGround = true;
+                    movingInWater = false;
                 }
             }
 
@@ -70,14 +70,14 @@ public class NewPlayerMovement : MonoBehaviour
             {
                 if (Controller.transform.position.y <= 0.34)
                 {
-                    movingA = true;
-                    movingT = false;
+                    movingInWater = true;
+                    movingOnGround = false;
                 }
 
                 else
                 {
-                    movingT = true;
-                    movingA = false;
+                    movingOnGround = true;
+                    movingInWater = false;
                 }
             }
 
@@ -85,14 +85,14 @@ public class NewPlayerMovement : MonoBehaviour
             {
                 if (Controller.transform.position.y <= 0.365)
                 {
-                    movingA = true;
-                    movingT = false;
+                    movingInWater = true;
+                    movingOnGround = false;
                 }
 
                 else
                 {
-                    movingT = true;
-                    movingA = false;
+                    movingOnGround = true;
+                    movingInWater = false;
                 }
             }
 
@@ -100,14 +100,14 @@ public class NewPlayerMovement : MonoBehaviour
             {
                 if (Controller.transform.position.y <= 0.43)
                 {
-                    movingA = true;
-                    movingT = false;
+                    movingInWater = true;
+                    movingOnGround = false;
                 }
 
                 else
                 {
-                    movingT = true;
-                    movingA = false;
+                    movingOnGround = true;
+                    movingInWater = false;
                 }
             }
 
@@ -163,14 +163,14 @@ public class NewPlayerMovement : MonoBehaviour
             stepsWater.Pause();
         }
 
-        if (movingA == true && moving == true)
+        if (movingInWater == true && moving == true)
         {
             if (stepsWater.isPlaying == false) stepsWater.Play();
             steps.Pause();
             Debug.Log("aigua");
         }
 
-        else if (movingT == true && moving == true)
+        else if (movingOnGround == true && moving == true)
         {
             if (steps.isPlaying == false) steps.Play();
             stepsWater.Pause();
