@@ -24,10 +24,9 @@ public class Ascension1 : MonoBehaviour
     }
 
     /// <summary>
-    /// The parameter shadows the player field, so any collider entering triggers this, not only the
-    /// player.
+    /// Any collider entering triggers this, not only the player.
     /// </summary>
-    private void OnTriggerEnter(Collider player) {
+    private void OnTriggerEnter(Collider other) {
         // Only passes after Door_final1 has opened; before that the trigger does nothing.
         if (script.levels == true) {
             _animator.Play("burn");

@@ -24,9 +24,9 @@ public class Ascension2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider entering counts, since the parameter shadows the player field.
+    /// Any collider entering counts, not only the player.
     /// </summary>
-    private void OnTriggerEnter(Collider player) {
+    private void OnTriggerEnter(Collider other) {
         // Waits for Door_Final2 to report its door opened.
         if (script.levels == true) {
             _animator.Play("burn");

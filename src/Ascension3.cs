@@ -24,9 +24,9 @@ public class Ascension3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider entering fires this; the parameter hides the player field.
+    /// Any collider entering fires this, not only the player.
     /// </summary>
-    private void OnTriggerEnter(Collider player) {
+    private void OnTriggerEnter(Collider other) {
         // Waits for Door_final3 to set level3 after the typed code is accepted.
         if (script.level3 == true) {
             _animator.Play("burn");

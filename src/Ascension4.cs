@@ -24,9 +24,9 @@ public class Ascension4 : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider entering fires this; the parameter hides the player field.
+    /// Any collider entering fires this, not only the player.
     /// </summary>
-    private void OnTriggerEnter(Collider player) {
+    private void OnTriggerEnter(Collider other) {
         // isOk defaults to true, so this portal is open unless the inspector clears it.
         if (isOk == true) {
             _animator.Play("burn");

@@ -32,10 +32,9 @@ public class Level2_puzzle3_palanca : MonoBehaviour
         
     }
     /// <summary>
-    /// Any collider entering this trigger counts, not only the player. The parameter name does not
-    /// filter anything.
+    /// Any collider entering this trigger counts, not only the player.
     /// </summary>
-    private void OnTriggerEnter(Collider player)
+    private void OnTriggerEnter(Collider other)
     {
         collision = true;
     }
